@@ -24,7 +24,7 @@ namespace Assets
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    System.Resources.ResourceManager temp = new System.Resources.ResourceManager(" . ", typeof(ImageResources).Assembly);
+                    System.Resources.ResourceManager temp = new System.Resources.ResourceManager("Assets.ImageResources", typeof(ImageResources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
