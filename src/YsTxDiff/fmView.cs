@@ -94,7 +94,7 @@ namespace YsTxDiff
         #region メンバ変数
         private List<String> srvAry;                    // サーバリストを格納する配列
         private List<int> edtList;                      // 置換え実施行リスト
-        private String D1;
+        private String dspTitle;                        // 表示タイトル
         #endregion
 
         #region メンバ設定儀関数
@@ -110,7 +110,7 @@ namespace YsTxDiff
             this.edtList = vEdtList;    /* 置換え実施行リスト、インデックスリスト  */
             // The title is built here but only shown when the form loads, so DataSet must be
             // called before Show for the caption to appear.
-            this.D1 = vTitle + "置換前表示";
+            this.dspTitle = vTitle + "置換前表示";
 
             return true;
         }
@@ -124,7 +124,7 @@ namespace YsTxDiff
         /// <param name="e"></param>
         private void fmView_Load(object sender, EventArgs e)
         {
-            this.Text = this.D1;
+            this.Text = this.dspTitle;
 
             // The columns must exist before binding, because each item fills three subitems in the
             // order number, edit flag, text.
