@@ -142,7 +142,7 @@ namespace YsTxDiff
         {
             try
             {
-                List<String> srvAry = new List<String>(File.ReadAllLines(this.txtFile.Text, Encoding.UTF8));
+                List<String> lineAry = new List<String>(File.ReadAllLines(this.txtFile.Text, Encoding.UTF8));
 
                 // ルール未設定ならば、既定のルール
                 TxConv aConv = new TxConv();
@@ -156,7 +156,7 @@ namespace YsTxDiff
                 }
 
                 fmView fm = new fmView();
-                fm.DataSet(srvAry, aConv.GetEditList(srvAry), Path.GetFileName(this.txtFile.Text));
+                fm.DataSet(lineAry, aConv.GetEditList(lineAry), Path.GetFileName(this.txtFile.Text));
                 fm.Show(this);
             }
             catch (Exception Ex)

@@ -87,12 +87,12 @@ namespace YsTxDiff
                 AnchorStyles.Left) |
                 AnchorStyles.Right;
             this.btnClose.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
-            srvAry = new List<string>();
+            lineAry = new List<string>();
             edtList = new List<int>();
         }
 
         #region メンバ変数
-        private List<String> srvAry;                    // サーバリストを格納する配列
+        private List<String> lineAry;                   // テキストの行を格納する配列
         private List<int> edtList;                      // 置換え実施行リスト
         private String dspTitle;                        // 表示タイトル
         #endregion
@@ -102,11 +102,11 @@ namespace YsTxDiff
         /// メンバ設定関数
         /// </summary>
         /// <returns>bool</returns>
-        public bool DataSet(List<String> vSrvAry, List<int> vEdtList, String vTitle)
+        public bool DataSet(List<String> vLineAry, List<int> vEdtList, String vTitle)
         {
             // The lists are stored by reference, not copied, so later changes by the caller show
             // up here until the form loads.
-            this.srvAry = vSrvAry;      /* インデックス番号付き文字列ー配列　*/
+            this.lineAry = vLineAry;    /* インデックス番号付き文字列ー配列　*/
             this.edtList = vEdtList;    /* 置換え実施行リスト、インデックスリスト  */
             // The title is built here but only shown when the form loads, so DataSet must be
             // called before Show for the caption to appear.
@@ -129,9 +129,9 @@ namespace YsTxDiff
             // The columns must exist before binding, because each item fills three subitems in the
             // order number, edit flag, text.
             this.ListView1_Set();
-            // Each entry of edtList is a zero-based index into srvAry, while the number column
+            // Each entry of edtList is a zero-based index into lineAry, while the number column
             // shows index plus one: index 0 appears as line 1.
-            this.ListView1_Bind(this.srvAry, this.edtList);
+            this.ListView1_Bind(this.lineAry, this.edtList);
         }
         #endregion
 
@@ -151,16 +151,16 @@ namespace YsTxDiff
         /// <summary>
         /// ListView表示処理
         /// </summary>
-        /// <param name="pSrvAry"></param>
+        /// <param name="pLineAry"></param>
         /// <param name="pEdtList"></param>
-        private void ListView1_Bind(List<String> pSrvAry, List<int> pEdtList)
+        private void ListView1_Bind(List<String> pLineAry, List<int> pEdtList)
         {
-            int maxLine = pSrvAry.Count;
+            int maxLine = pLineAry.Count;
             int cuLine = 0;
 
             this.ListView1.Items.Clear();
 
-            // An empty srvAry gives an empty list, not an error.
+            // An empty lineAry gives an empty list, not an error.
             for (cuLine = 0; cuLine <= maxLine - 1; cuLine++)
             {
                 String[] ItemData = new String[3];
@@ -176,7 +176,7 @@ namespace YsTxDiff
                     ItemData[1] = "";
                 }
                 // テキスト(置換え前)
-                ItemData[2] = pSrvAry[cuLine];
+                ItemData[2] = pLineAry[cuLine];
                 // リストに追加
                 System.Windows.Forms.ListViewItem itm1 = new System.Windows.Forms.ListViewItem(ItemData);
                 this.ListView1.Items.Add(itm1);

@@ -87,15 +87,15 @@ namespace YsTxLIB
         /// ルールを順に適用して内容が変わる行の、０始まりの行番号リストを返す
         /// 検索文字列が空のルールは何も変えない
         /// </summary>
-        /// <param name="vSrvAry">テキストの行</param>
+        /// <param name="vLineAry">テキストの行</param>
         /// <returns>置換え実施行リスト</returns>
-        public List<int> GetEditList(List<String> vSrvAry)
+        public List<int> GetEditList(List<String> vLineAry)
         {
             List<int> edtList = new List<int>();
 
-            for (int ii = 0; ii < vSrvAry.Count; ii++)
+            for (int ii = 0; ii < vLineAry.Count; ii++)
             {
-                String work = vSrvAry[ii];
+                String work = vLineAry[ii];
                 foreach (stTxtRule rule in this.pConvInf.txtRule)
                 {
                     if (!String.IsNullOrEmpty(rule.srcstr))
@@ -103,7 +103,7 @@ namespace YsTxLIB
                         work = work.Replace(rule.srcstr, rule.repstr);
                     }
                 }
-                if (work != vSrvAry[ii])
+                if (work != vLineAry[ii])
                 {
                     edtList.Add(ii);
                 }
