@@ -72,9 +72,7 @@ namespace YsTxDiff
             // 
             // dgvConvConf
             // 
-            this.dgvConvConf.ColumnHeadersHeightSizeMode =
-                ((System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode)
-                (System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize));
+            this.dgvConvConf.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvConvConf.Location = new System.Drawing.Point(21, 12);
             this.dgvConvConf.Name = "dgvConvConf";
             this.dgvConvConf.RowTemplate.Height = 21;

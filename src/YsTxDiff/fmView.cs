@@ -82,11 +82,9 @@ namespace YsTxDiff
             // Anchoring is set after InitializeComponent so the list stretches with the form and
             // the close button keeps its distance from the bottom.
             this.ListView1.Anchor =
-                (AnchorStyles)(
-                (AnchorStyles.Top | AnchorStyles.Bottom) |
-                AnchorStyles.Left) |
-                AnchorStyles.Right;
-            this.btnClose.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
+                AnchorStyles.Top | AnchorStyles.Bottom |
+                AnchorStyles.Left | AnchorStyles.Right;
+            this.btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             lineAry = new List<string>();
             edtList = new List<int>();
         }
