@@ -115,13 +115,9 @@ namespace YsTxDiff
             this.StartPosition = FormStartPosition.CenterScreen;
             // The name and version shown come from the assembly attributes read through
             // Application.
-            string version = Application.ProductVersion;
-            string productName = Application.ProductName;
-            // This value is read but never shown.
-            string copyright = Application.CompanyName;
             //パネル名やラベルにデータ挿入
-            LB1.Text = productName;
-            LB2.Text = version;
+            LB1.Text = Application.ProductName;
+            LB2.Text = Application.ProductVersion;
         }
 
         #region 画面終了処理
