@@ -226,12 +226,12 @@ namespace YsTxDiff
                 this.dtConvConf.Columns.Add("ISctVal", Type.GetType("System.String"));
                 this.dtConvConf.Columns.Add("IChgVal", Type.GetType("System.String"));
 
-                TxConv sampleData = new TxConv();
+                TxConv aRule = new TxConv();
                 // 初回ならば
                 if (this.f_init < 0)
                 {
-                    sampleData.InitConvInf();
-                    this.CRule = sampleData.pConvInf;
+                    aRule.InitConvInf();
+                    this.CRule = aRule.pConvInf;
                     // From here on f_init holds the rule count, not the 0/1 flag that RuleSet
                     // sets.
                     this.f_init = this.CRule.getRuleCnt();
@@ -382,11 +382,11 @@ namespace YsTxDiff
 
             // ルール格納
             this.CRule.txtRule = aWk.ToArray();
-            TxConv sampleData = new TxConv();
-            sampleData.pConvInf = this.CRule;
+            TxConv aRule = new TxConv();
+            aRule.pConvInf = this.CRule;
             // The file is written to the current directory under the same name the load button
             // reads.
-            sampleData.WriteRuleFile("rule.ini");
+            aRule.WriteRuleFile("rule.ini");
 
             this.Close();
         }
